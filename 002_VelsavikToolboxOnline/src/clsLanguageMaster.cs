@@ -6,6 +6,8 @@ using System.Drawing;
 
 namespace VelsavikToolboxOnline
 {
+    public delegate void LanguageMasterEventHandler();
+
     /// <summary>
     /// Row 0 and row 1, columns 2 to 5, give up to four language names and flag image files. Rows
     /// from 2 on hold entries: a group number, a key, and one text per language.
