@@ -99,7 +99,7 @@ namespace VelvaVo
             {
                 try
                 {
-                    if (IsOpen) sReceived += myPort.ReadExisting();
+                    if (IsOpen && (myPort.BytesToRead > 0)) sReceived += myPort.ReadExisting();
                     int nPos = sReceived.LastIndexOfAny(new char[] { '\r', '\n' });
                     if (nPos >= 0)
                     {

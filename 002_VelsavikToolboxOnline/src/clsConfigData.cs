@@ -65,10 +65,12 @@ namespace VelsavikToolboxOnline
             try
             {
                 System.Xml.Serialization.XmlSerializer tmpS = new System.Xml.Serialization.XmlSerializer(typeof(clsConfigData));
-                System.IO.FileStream tmpFileStream = new System.IO.FileStream(sFileName, System.IO.FileMode.Open);
-
-                clsConfigData tmpData = (clsConfigData)tmpS.Deserialize(tmpFileStream);
-                tmpFileStream.Close();
+                clsConfigData tmpData;
+                // The file is closed on a failed read too, so the caller can replace it.
+                using (System.IO.FileStream tmpFileStream = new System.IO.FileStream(sFileName, System.IO.FileMode.Open))
+                {
+                    tmpData = (clsConfigData)tmpS.Deserialize(tmpFileStream);
+                }
 
                 // Without this step the Color fields keep their initializer values, whatever the
                 // file says.
