@@ -13,7 +13,7 @@ namespace System.Management
 {
     public class ManagementObjectSearcher
     {
-        public const string InstanceFile = "wmi-standin.txt";
+        private const string InstanceFile = "wmi-standin.txt";
 
         private static readonly Regex WqlPattern = new Regex(
             @"^\s*select\s+\*\s+from\s+(\w+)(?:\s+where\s+(\w+)\s*(=|like)\s*'((?:[^'\\]|\\.)*)')?\s*$",

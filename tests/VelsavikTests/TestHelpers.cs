@@ -133,7 +133,7 @@ namespace VelsavikTests
 
         public bool Received(string sLine)
         {
-            lock (Lines) return Lines.Contains(sLine) || Lines.Exists(l => l.StartsWith(sLine));
+            lock (Lines) return Lines.Exists(l => l.StartsWith(sLine));
         }
 
         public bool WaitFor(string sLine, int nMilliseconds)
