@@ -177,14 +177,18 @@ namespace Toolbox4Remover
                                         {
                                             // The first matching entry wins, and any later
                                             // duplicates are ignored.
+                                            regKeyProg.Close();
+                                            regKeyUninstall.Close();
                                             return programDeinstall;
                                         }
                                     }
                                 }
                             }
                         }
+                        regKeyProg.Close();
                         i = i + 1;
                     } // while
+                    regKeyUninstall.Close();
                 }
                 else {
                     // The catch below swallows this, so a missing key gives "" just like no match.
