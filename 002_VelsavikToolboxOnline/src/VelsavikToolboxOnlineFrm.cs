@@ -382,6 +382,8 @@ namespace VelsavikToolboxOnline
                     else
                     {
                         GSOpened = false;
+                        GSComm.Dispose();
+                        GSComm = null;
                     }
                     return;
                 }
@@ -447,7 +449,7 @@ namespace VelsavikToolboxOnline
                         // ViewInDosisMode is set when the command is sent, not when the device
                         // confirms it. Limits and unit texts follow this flag from the next result
                         // on.
-                        this.ViewInDosisMode = false;
+                        this.ViewInDosisMode = true;
                         ShowCount++;
                         return;
                     case 116:
@@ -479,7 +481,7 @@ namespace VelsavikToolboxOnline
                         return;
                     case 125:
                         GSComm.SendCommand("DL1", false, false);
-                        this.ViewInDosisMode = true;
+                        this.ViewInDosisMode = false;
                         ShowCount++;
                         return;
                     case 126:
@@ -571,7 +573,7 @@ namespace VelsavikToolboxOnline
                 this.btnNewSave.Visible = false;
                 this.btnNewStop.Visible = true;
                 //
-                this.NewSaveCreateFile();
+                if (!this.NewSaveCreateFile()) { this.btnNewStop_Click(null, null); return; }
                 //
                 this.NewSaveWrite = true;
             }

@@ -45,6 +45,7 @@ namespace VelsavikToolboxOnline
             tmpFName = "";
             tmpNumRows = 0;
             tmpNumCols = 0;
+            tmpLines = null;
 
             lastLineData = -1;
         }
@@ -115,7 +116,7 @@ namespace VelsavikToolboxOnline
                 if (tmpNumCols == 0) return false;
 
                 if (getRow < 0 || getRow >= tmpNumRows) return false;
-                if (getCol < 0 || getCol >= tmpNumCols) return false;
+                if (getCol < 0) return false;
 
 
                 // A row is split again only when the row changes, so reading several columns of
@@ -138,6 +139,7 @@ namespace VelsavikToolboxOnline
                         tmpNumCols = tmpCols.Length;
                     }
                 }
+                if (getCol >= tmpNumCols) return false;
 
                 
 

@@ -64,6 +64,8 @@ namespace VelsavikTests
                 VelsavikToolboxOnlineFrm frm = OpenMainWindow();
                 Assert.True(dev.WaitFor("received DO1", 10000));
                 Assert.Equal(new[] { "received SYS", "received DO1" }, dev.Commands());
+                // DO1 asks for the dose, so the dose limits and unit texts apply.
+                Assert.True((bool)Get(frm, "ViewInDosisMode"));
                 Label lbl = (Label)Get(frm, "lblResultValues");
                 Assert.True(lbl.Visible);
                 // The hidden table's stand-in has no unit texts, so a device line shows as unreadable.
@@ -115,6 +117,7 @@ namespace VelsavikTests
                 Assert.True(dev.WaitFor("received DO1", 10000));
                 ((RadioButton)Get(frm, "rbtnVorgabeDosisLeistung")).Checked = true;
                 Assert.True(dev.WaitFor("received DL1", 5000));
+                Assert.False((bool)Get(frm, "ViewInDosisMode"));
             }
         }
 
