@@ -27,7 +27,7 @@ def main():
     com_link, dev_link = f"COM{args.port}", f"/dev/ttyUSB{args.port}"
     device_id = f"USB\\VID_{args.vid.upper()}&PID_0001&REV_0100&MI_00\\6&2B7C1F&0&{args.port:04d}"
     wmi_lines = [
-        f"Win32_SerialPort\tCaption=USB Serial Device ({com_link})\tDeviceID={device_id}\tPNPDeviceID={device_id}\tDescription=USB Serial Device\n",
+        f"Win32_SerialPort\tCaption=USB Serial Device ({com_link})\tDeviceID={com_link}\tPNPDeviceID={device_id}\tDescription=USB Serial Device\n",
         f"Win32_PnPSignedDriver\tDeviceID={device_id}\tDriverVersion={args.driver}\tManufacturer=Fabrikam Instruments\n",
     ]
     links = []

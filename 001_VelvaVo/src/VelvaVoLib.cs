@@ -135,7 +135,7 @@ namespace VelvaVo
                             nPos = Caption.IndexOf("(COM", 0);
                             if (nPos >= 0)
                             {
-                                DeviceID = container["DeviceID"].ToString().ToUpper();
+                                DeviceID = container["PNPDeviceID"].ToString().ToUpper();
                                 if ((!string.IsNullOrEmpty(DeviceID)) && (DeviceID.Contains(@"USB")) && (DeviceID.Contains("VID")))
                                 {
                                     nDeviceType = 0;
@@ -311,20 +311,19 @@ namespace VelvaVo
             try
             {
                 string sDeviceKey = GetManagementObjectProperty(container, "PNPDeviceID");
-                string sSelectedDeviceId = GetManagementObjectProperty(container, "DeviceID");
                 string sItemManufact = "";
                 string sItemVersion = "";
                 int nCount = 0;
                 if (!string.IsNullOrEmpty(sDeviceKey))
                 {
                     // LIKE narrows the candidates by PNP device ID. The Contains check below then
-                    // keeps only entries whose DeviceID includes this port's DeviceID. When
+                    // keeps only entries whose DeviceID includes this port's PNP device ID. When
                     // several match, the last one's values win, and the count reports how many
                     // matched.
                     ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from Win32_PnPSignedDriver where DeviceID LIKE '%" + EscapeWqlValue(sDeviceKey) + "%'");
                     foreach (ManagementObject container2 in searcher.Get())
                     {
-                        if ((container2 != null) && GetManagementObjectProperty(container2, "DeviceID").Contains(sSelectedDeviceId))
+                        if ((container2 != null) && GetManagementObjectProperty(container2, "DeviceID").Contains(sDeviceKey))
                         {
                             sItemManufact = GetManagementObjectProperty(container2, "Manufacturer");
                             sItemVersion = GetManagementObjectProperty(container2, "DriverVersion");
@@ -501,7 +500,7 @@ namespace VelvaVo
                         // With the type shown, the item text is longer than the port name. To look
                         // up a channel by name, pass CommPortName and not the combo text.
                         if (bShowGSHardwareType)
-                            cboTmp.Items.Add(Tmp1.CommPortName + " (GS" + Tmp1.GS_TypeNr.ToString());
+                            cboTmp.Items.Add(Tmp1.CommPortName + " (GS" + Tmp1.GS_TypeNr.ToString() + ")");
                         else
                             cboTmp.Items.Add(Tmp1.CommPortName);
                     }
@@ -566,12 +565,10 @@ namespace VelvaVo
             try
             {
                 Process[] processes;
-                // When the current process is one of the report programs, it counts itself once up
-                // front. The matching GSReport lookup below can add it again, which affects the
-                // "more than one" test.
+                // When the current process is one of the report programs, the GSReport lookup
+                // below counts it, so "more than one" means another program of the group.
                 if (Process.GetCurrentProcess().MainModule.ModuleName.ToLower().Contains("gsreport"))
                 {
-                    nMyCount = 1;
                     processes = Process.GetProcessesByName("GSLayerDesigner");
                     nCommCount += processes.Length;
                     processes = Process.GetProcessesByName("GSNetComClient");

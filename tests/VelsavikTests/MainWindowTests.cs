@@ -1,8 +1,10 @@
 using System;
+using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Microsoft.CSharp;
 using VelsavikToolboxOnline;
 using VelvaVo;
 using Xunit;
@@ -266,6 +268,15 @@ namespace VelsavikTests
                 tmpFirst.Kill();
                 tmpSecond.Kill();
             }
+            // A report program counts itself by name: alone, it is not taken for a second one.
+            string sReport = Path.Combine(OutputFolder, "GSReport.exe");
+            CompilerParameters tmpParams = new CompilerParameters(new[] { Path.Combine(OutputFolder, "VelvaVo.dll") }, sReport);
+            tmpParams.GenerateExecutable = true;
+            CompilerResults tmpCompiled = new CSharpCodeProvider().CompileAssemblyFromSource(tmpParams, "static class P { static int Main() { return VelvaVo.VelvaVoLib.CheckMultiLoadProgramms() ? 1 : 0; } }");
+            Assert.Empty(tmpCompiled.Errors);
+            var tmpReport = System.Diagnostics.Process.Start("mono", "\"" + sReport + "\"");
+            tmpReport.WaitForExit();
+            Assert.Equal(0, tmpReport.ExitCode);
         }
     }
 }

@@ -31,6 +31,7 @@ namespace VelsavikTests
                 Assert.Equal(4, tmpItem.GS_TypeNr);
                 Assert.Equal("rev_1.00", tmpItem.GS_HardwareVersion);
                 Assert.Equal("USB Serial Device (COM52)", tmpItem.DeviceCaption);
+                Assert.StartsWith("USB\\VID_3273&", tmpItem.DeviceID);
                 Assert.Equal("2.4.1", tmpItem.UsbDriverVersion);
                 Assert.Equal(1, Enumerable.Range(0, 2).Select(tmpLib.GetScanResultItem).Single(i => i.CommPortName == "COM51").GS_TypeNr);
                 Assert.Null(tmpLib.GetScanResultItem(2));
@@ -54,7 +55,7 @@ namespace VelsavikTests
                 tmpLib.ScanComPorts();
                 ComboBox cbo = new ComboBox();
                 Assert.True(tmpLib.FillComportCombobox(cbo, true));
-                Assert.Equal(new[] { "COM54 (GS2", "COM55 (GS3" }, cbo.Items.Cast<string>().OrderBy(s => s));
+                Assert.Equal(new[] { "COM54 (GS2)", "COM55 (GS3)" }, cbo.Items.Cast<string>().OrderBy(s => s));
                 Assert.True(tmpLib.FillComportCombobox(cbo, false, 3));
                 Assert.Equal(new[] { "COM55" }, cbo.Items.Cast<string>());
             }
