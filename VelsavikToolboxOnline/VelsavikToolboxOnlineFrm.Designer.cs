@@ -154,7 +154,7 @@ namespace VelsavikToolboxOnline
             // btnNewStop
             // 
             this.btnNewStop.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnNewStop.Image = global::VelsavikToolboxOnline.Properties.Resources.kf;
+            this.btnNewStop.Image = global::VelsavikToolboxOnline.Properties.Resources.Stop;
             this.btnNewStop.Location = new System.Drawing.Point(161, 309);
             this.btnNewStop.Name = "btnNewStop";
             this.btnNewStop.Size = new System.Drawing.Size(40, 40);
@@ -165,7 +165,7 @@ namespace VelsavikToolboxOnline
             // btnNewSave
             // 
             this.btnNewSave.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnNewSave.Image = global::VelsavikToolboxOnline.Properties.Resources.ke;
+            this.btnNewSave.Image = global::VelsavikToolboxOnline.Properties.Resources.Save;
             this.btnNewSave.Location = new System.Drawing.Point(161, 309);
             this.btnNewSave.Name = "btnNewSave";
             this.btnNewSave.Size = new System.Drawing.Size(40, 40);
@@ -176,7 +176,7 @@ namespace VelsavikToolboxOnline
             // btnManual
             // 
             this.btnManual.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnManual.Image = global::VelsavikToolboxOnline.Properties.Resources.ki;
+            this.btnManual.Image = global::VelsavikToolboxOnline.Properties.Resources.Manual;
             this.btnManual.Location = new System.Drawing.Point(57, 309);
             this.btnManual.Name = "btnManual";
             this.btnManual.Size = new System.Drawing.Size(40, 40);
@@ -191,14 +191,14 @@ namespace VelsavikToolboxOnline
             this.mnuSprache.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnuSpracheEN,
             this.mnuSpracheDE});
-            this.mnuSprache.Image = global::VelsavikToolboxOnline.Properties.Resources.kc;
+            this.mnuSprache.Image = global::VelsavikToolboxOnline.Properties.Resources.FlagEN;
             this.mnuSprache.Name = "mnuSprache";
             this.mnuSprache.Size = new System.Drawing.Size(28, 20);
             this.mnuSprache.Text = "toolStripDropDownButton1";
             // 
             // mnuSpracheEN
             // 
-            this.mnuSpracheEN.Image = global::VelsavikToolboxOnline.Properties.Resources.kc;
+            this.mnuSpracheEN.Image = global::VelsavikToolboxOnline.Properties.Resources.FlagEN;
             this.mnuSpracheEN.Name = "mnuSpracheEN";
             this.mnuSpracheEN.Size = new System.Drawing.Size(122, 22);
             this.mnuSpracheEN.Text = "English";
@@ -206,7 +206,7 @@ namespace VelsavikToolboxOnline
             // 
             // mnuSpracheDE
             // 
-            this.mnuSpracheDE.Image = global::VelsavikToolboxOnline.Properties.Resources.kd;
+            this.mnuSpracheDE.Image = global::VelsavikToolboxOnline.Properties.Resources.FlagDE;
             this.mnuSpracheDE.Name = "mnuSpracheDE";
             this.mnuSpracheDE.Size = new System.Drawing.Size(122, 22);
             this.mnuSpracheDE.Text = "Deutsch";
@@ -215,7 +215,7 @@ namespace VelsavikToolboxOnline
             // btnConfig
             // 
             this.btnConfig.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnConfig.Image = global::VelsavikToolboxOnline.Properties.Resources.kg;
+            this.btnConfig.Image = global::VelsavikToolboxOnline.Properties.Resources.Config;
             this.btnConfig.Location = new System.Drawing.Point(109, 309);
             this.btnConfig.Name = "btnConfig";
             this.btnConfig.Size = new System.Drawing.Size(40, 40);
@@ -226,7 +226,7 @@ namespace VelsavikToolboxOnline
             // btnInfoGS
             // 
             this.btnInfoGS.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnInfoGS.Image = global::VelsavikToolboxOnline.Properties.Resources.kj;
+            this.btnInfoGS.Image = global::VelsavikToolboxOnline.Properties.Resources.Info;
             this.btnInfoGS.Location = new System.Drawing.Point(8, 309);
             this.btnInfoGS.Name = "btnInfoGS";
             this.btnInfoGS.Size = new System.Drawing.Size(40, 40);

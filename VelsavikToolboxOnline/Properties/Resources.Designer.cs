@@ -54,51 +54,51 @@ namespace VelsavikToolboxOnline.Properties {
             }
         }
 
-        internal static global::System.Drawing.Bitmap kc {
+        internal static global::System.Drawing.Bitmap FlagEN {
             get {
-                object obj = ResourceManager.GetObject("kc", resourceCulture);
+                object obj = ResourceManager.GetObject("FlagEN", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static global::System.Drawing.Bitmap kd {
+        internal static global::System.Drawing.Bitmap FlagDE {
             get {
-                object obj = ResourceManager.GetObject("kd", resourceCulture);
+                object obj = ResourceManager.GetObject("FlagDE", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static global::System.Drawing.Bitmap ke {
+        internal static global::System.Drawing.Bitmap Save {
             get {
-                object obj = ResourceManager.GetObject("ke", resourceCulture);
+                object obj = ResourceManager.GetObject("Save", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static global::System.Drawing.Bitmap kf {
+        internal static global::System.Drawing.Bitmap Stop {
             get {
-                object obj = ResourceManager.GetObject("kf", resourceCulture);
+                object obj = ResourceManager.GetObject("Stop", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static global::System.Drawing.Bitmap kg {
+        internal static global::System.Drawing.Bitmap Config {
             get {
-                object obj = ResourceManager.GetObject("kg", resourceCulture);
+                object obj = ResourceManager.GetObject("Config", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static global::System.Drawing.Bitmap ki {
+        internal static global::System.Drawing.Bitmap Manual {
             get {
-                object obj = ResourceManager.GetObject("ki", resourceCulture);
+                object obj = ResourceManager.GetObject("Manual", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static global::System.Drawing.Bitmap kj {
+        internal static global::System.Drawing.Bitmap Info {
             get {
-                object obj = ResourceManager.GetObject("kj", resourceCulture);
+                object obj = ResourceManager.GetObject("Info", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
