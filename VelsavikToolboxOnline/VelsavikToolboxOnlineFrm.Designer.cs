@@ -40,7 +40,7 @@ namespace VelsavikToolboxOnline
             this.lblResultValues = new System.Windows.Forms.Label();
             this.rbtnVorgabeDosis = new System.Windows.Forms.RadioButton();
             this.rbtnVorgabeDosisLeistung = new System.Windows.Forms.RadioButton();
-            this.grpResult = new System.Windows.Forms.Label();
+            this.lblState = new System.Windows.Forms.Label();
             this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.btnNewStop = new System.Windows.Forms.Button();
             this.btnNewSave = new System.Windows.Forms.Button();
@@ -120,18 +120,18 @@ namespace VelsavikToolboxOnline
             this.rbtnVorgabeDosisLeistung.Text = "Leistung";
             this.rbtnVorgabeDosisLeistung.UseVisualStyleBackColor = true;
             // 
-            // grpResult
+            // lblState
             // 
-            this.grpResult.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.lblState.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.grpResult.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.grpResult.Location = new System.Drawing.Point(2, 56);
-            this.grpResult.Name = "grpResult";
-            this.grpResult.Size = new System.Drawing.Size(551, 219);
-            this.grpResult.TabIndex = 14;
-            this.grpResult.Text = "Mit USB mit Rechner, bei zweitem Startversuch beachten des Startfensters";
-            this.grpResult.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblState.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblState.Location = new System.Drawing.Point(2, 56);
+            this.lblState.Name = "lblState";
+            this.lblState.Size = new System.Drawing.Size(551, 219);
+            this.lblState.TabIndex = 14;
+            this.lblState.Text = "Mit USB mit Rechner, bei zweitem Startversuch beachten des Startfensters";
+            this.lblState.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // chart1
             // 
@@ -202,7 +202,7 @@ namespace VelsavikToolboxOnline
             this.mnuSpracheEN.Name = "mnuSpracheEN";
             this.mnuSpracheEN.Size = new System.Drawing.Size(122, 22);
             this.mnuSpracheEN.Text = "English";
-            this.mnuSpracheEN.Click += new System.EventHandler(this.btnLangE_Click);
+            this.mnuSpracheEN.Click += new System.EventHandler(this.mnuSpracheEN_Click);
             // 
             // mnuSpracheDE
             // 
@@ -210,7 +210,7 @@ namespace VelsavikToolboxOnline
             this.mnuSpracheDE.Name = "mnuSpracheDE";
             this.mnuSpracheDE.Size = new System.Drawing.Size(122, 22);
             this.mnuSpracheDE.Text = "Deutsch";
-            this.mnuSpracheDE.Click += new System.EventHandler(this.btnLangGER_Click);
+            this.mnuSpracheDE.Click += new System.EventHandler(this.mnuSpracheDE_Click);
             // 
             // btnConfig
             // 
@@ -221,7 +221,7 @@ namespace VelsavikToolboxOnline
             this.btnConfig.Size = new System.Drawing.Size(40, 40);
             this.btnConfig.TabIndex = 8;
             this.btnConfig.UseVisualStyleBackColor = true;
-            this.btnConfig.Click += new System.EventHandler(this.MesseinstellungenToolStripMenuItem_Click);
+            this.btnConfig.Click += new System.EventHandler(this.btnConfig_Click);
             // 
             // btnInfoGS
             // 
@@ -251,7 +251,7 @@ namespace VelsavikToolboxOnline
             this.Controls.Add(this.btnConfig);
             this.Controls.Add(this.btnInfoGS);
             this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.grpResult);
+            this.Controls.Add(this.lblState);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimumSize = new System.Drawing.Size(570, 400);
             this.Name = "VelsavikToolboxOnlineFrm";
@@ -281,7 +281,7 @@ namespace VelsavikToolboxOnline
         private System.Windows.Forms.ToolStripMenuItem mnuSpracheDE;
         private System.Windows.Forms.RadioButton rbtnVorgabeDosis;
         private System.Windows.Forms.RadioButton rbtnVorgabeDosisLeistung;
-        private System.Windows.Forms.Label grpResult;
+        private System.Windows.Forms.Label lblState;
         private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
         private System.Windows.Forms.Button btnManual;
         private System.Windows.Forms.Button btnNewSave;

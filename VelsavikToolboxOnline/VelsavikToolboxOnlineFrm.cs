@@ -16,35 +16,34 @@ namespace VelsavikToolboxOnline
         public VelvaVoLib myGSCommLib = new VelvaVoLib();
         public clsLanguageMaster LanguageMaster = new clsLanguageMaster();
 
-        private string strExePathOld = "";
+        private string strExePath = "";
         private string[] m_LText = new string[28];
 
         public string UserDataDirectory = "";
         public string ConfigDataFile = "";
 
         private bool TimCheckCommunicatorStart = false;
-        private bool CommunicatorCreating = false;
+        private bool TickRunning = false;
         private bool InstallRepairRun = false;
         private bool GSOpened = false;
         private VelvaVoChannel GSComm;
 
-        private string strAct = "";
-        private int ShowCount = 0;
+        private int CommandStep = 0;
 
-        private bool blinkValues = false;
+        private bool UsesDecimalComma = false;
         private bool ViewInDosisMode = false;
         private bool ChartInitialized = false;
         private bool GraphResetting = false;
-        private int SPGCurrentPos = 0;
-        private int SPGIncPerScan = 10;
+        private int GraphCurrentPos = 0;
+        private int GraphValueCount = 10;
         private double[] dData = new double[0];
-        private double[] dRef = new double[0];
+        private double[] dDataNormalized = new double[0];
         private Color[] dColor = new Color[0];
 
         private string LangDataFileNameManual = "";
         private string LangDataFileNameDriver = "";
 
-        private bool NewSaveRead = false;
+        private bool NewSaveAllowed = false;
         private bool NewSaveWrite = false;
         private string NewSaveDataFile = "";
 
@@ -82,10 +81,10 @@ namespace VelsavikToolboxOnline
             }
             this.btnManual.Visible = false;
 
-            this.strExePathOld = Application.StartupPath;
-            if (!strExePathOld.EndsWith("\\")) { strExePathOld += "\\"; }
-            LanguageMaster.LanguageDirectory = this.strExePathOld;
-            LanguageMaster.LanguageFile = this.strExePathOld + "bin\\Language.txt";
+            this.strExePath = Application.StartupPath;
+            if (!strExePath.EndsWith("\\")) { strExePath += "\\"; }
+            LanguageMaster.LanguageDirectory = this.strExePath;
+            LanguageMaster.LanguageFile = this.strExePath + "bin\\Language.txt";
             //
             for (int i = 0; i < m_LText.Length; i++)
             {
@@ -129,12 +128,12 @@ namespace VelsavikToolboxOnline
             this.SelectLanguageFromCulture();
             this.RefreshLanguageTexts();
             //
-            this.blinkValues = false;
+            this.UsesDecimalComma = false;
             // This checks whether the user culture writes 0.1 with a comma as decimal separator.
             double v = (double)0.1;
             if (v.ToString("F1").Contains(","))
             {
-                this.blinkValues = true;
+                this.UsesDecimalComma = true;
             }
             //
             this.LoadUserConfig();
@@ -152,7 +151,7 @@ namespace VelsavikToolboxOnline
 
             this.lblResultValues.Visible = false;
             this.chart1.Visible = this.lblResultValues.Visible;
-            this.grpResult.Visible = true;
+            this.lblState.Visible = true;
             this.ResetGraphData();
             // Check if command line contains /dbg
             String[] strParam = Environment.GetCommandLineArgs();
@@ -162,16 +161,16 @@ namespace VelsavikToolboxOnline
             {
                 if (strParam[1].Contains("/dbg"))
                 {
-                    this.NewSaveRead = true;
+                    this.NewSaveAllowed = true;
                 }
             }
-            if (this.NewSaveRead)
+            if (this.NewSaveAllowed)
             {
                 this.btnNewSave.Visible = true;
             }
             //
             timCheckCommunicator.Enabled = false;
-            CommunicatorCreating = false;
+            TickRunning = false;
             // The tick interval also sets the pacing of the command state machine and of online
             // reads.
             timCheckCommunicator.Interval = 600;
@@ -245,7 +244,7 @@ namespace VelsavikToolboxOnline
             catch (Exception ex) { }
         }
 
-        private void MesseinstellungenToolStripMenuItem_Click(object sender, EventArgs e)
+        private void btnConfig_Click(object sender, EventArgs e)
         {
             if (this.ConfigData == null) { return; }
             //
@@ -273,9 +272,9 @@ namespace VelsavikToolboxOnline
         
         private void rbtnVorgabe_CheckedChanged(object sender, EventArgs e)
         {
-            // Moving ShowCount back to 100 makes the next tick resend the mode command for the
+            // Moving CommandStep back to 100 makes the next tick resend the mode command for the
             // newly selected radio button. The graph history is kept.
-            this.ShowCount = 100;
+            this.CommandStep = 100;
         }
 
         private void timCheckCommunicator_Tick(object sender, EventArgs e)
@@ -283,18 +282,18 @@ namespace VelsavikToolboxOnline
             // Modal message boxes and dialogs shown during a tick pump messages, so the timer can
             // fire again while a tick is still running. This flag makes such nested ticks return
             // at once.
-            if (this.CommunicatorCreating) { return; }
+            if (this.TickRunning) { return; }
             try
             {
-                this.CommunicatorCreating = true;
+                this.TickRunning = true;
                 this.CreateCommunicatorIfNeeded();
-                this.CommunicatorCreating = false;
+                this.TickRunning = false;
             }
             catch (Exception ex)
             {
                 // The flag must be cleared on failure too, or every later tick would return early
                 // and the device would never be polled again.
-                this.CommunicatorCreating = false;
+                this.TickRunning = false;
             }
         }
 
@@ -311,8 +310,8 @@ namespace VelsavikToolboxOnline
                     this.lblResultValues.Visible = false;
                     this.chart1.Visible = this.lblResultValues.Visible;
                     //
-                    grpResult.Visible = true;
-                    grpResult.Text = m_LText[1];
+                    lblState.Visible = true;
+                    lblState.Text = m_LText[1];
                     this.GSOpened = false;
                     this.InstallRepairRun = false;
                     if (GSComm != null)
@@ -321,7 +320,7 @@ namespace VelsavikToolboxOnline
                         GSComm.Dispose();
                         GSComm = null;
                     }
-                    this.ShowCount = 0;
+                    this.CommandStep = 0;
                     // Logging stops as soon as the device disappears, so the CSV file gets no
                     // entries while it is disconnected.
                     if (this.NewSaveWrite) { btnNewStop_Click(null, null); }
@@ -336,14 +335,14 @@ namespace VelsavikToolboxOnline
                     if (ScanRes == null) { return; }
                     if (ScanRes.GS_TypeNr == 1)
                     {
-                        grpResult.Text = m_LText[27];
+                        lblState.Text = m_LText[27];
                         return;
                     }
                     // Types 1 and 2 are rejected. Type 1 gets its own message and type 2 the
                     // firmware update text.
                     if (ScanRes.GS_TypeNr < 3)
                     {
-                        grpResult.Text = m_LText[5]; // "Please update Firmware (Toolbox) on device";
+                        lblState.Text = m_LText[5]; // "Please update Firmware (Toolbox) on device";
                         return;
                     }
                     // check USB driver version, warning if driver install/update needed
@@ -370,11 +369,11 @@ namespace VelsavikToolboxOnline
                         this.ResetGraphData();
                         this.OnlineValuesDisplaySetup();
                         this.GSOpened = true;
-                        this.ShowCount = 0;
+                        this.CommandStep = 0;
                         //
                         this.lblResultValues.Visible = true;
                         this.chart1.Visible = this.lblResultValues.Visible;
-                        grpResult.Visible = false;
+                        lblState.Visible = false;
                         //
                         this.lblResultValues.Text = "V2"; // sending
                         this.SetResultColors(0);
@@ -391,17 +390,17 @@ namespace VelsavikToolboxOnline
                 // Each timer tick advances this state machine by one step, so a command is sent at
                 // most once per tick. States 0 and 1 run once after opening. States 100 to 126
                 // switch the device into dose or dose-rate output. State 200 then reads online
-                // results on every tick until something resets ShowCount.
-                switch (ShowCount)
+                // results on every tick until something resets CommandStep.
+                switch (CommandStep)
                 {
                     case 0:
                         lblResultValues.Text = "V2"; // sending
                         this.SetResultColors(0);
                         GSComm.SendCommand("SYS", false, false);
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 1:
-                        ShowCount = 100;
+                        CommandStep = 100;
                         return;
 
                     case 100:
@@ -409,11 +408,11 @@ namespace VelsavikToolboxOnline
                         this.SetResultColors(0);
                         if (rbtnVorgabeDosis.Checked)
                         {
-                            ShowCount = 110;
+                            CommandStep = 110;
                         }
                         else
                         {
-                            ShowCount = 120;
+                            CommandStep = 120;
                         }
                         return;
                     case 110:
@@ -423,26 +422,26 @@ namespace VelsavikToolboxOnline
                         if (this.GSComm.GS_TypeNr < 4)
                         {
                             GSComm.SendCommand("SYS", false, false);
-                            ShowCount++;
+                            CommandStep++;
                         }
                         else
                         {
-                            ShowCount = 115;
+                            CommandStep = 115;
                         }
                         return;
                     // States 111 to 114 do nothing but count ticks. Removing one shortens the
                     // pause between SYS and DO1 by one timer interval.
                     case 111:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 112:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 113:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 114:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 115:
                         GSComm.SendCommand("DO1", false, false);
@@ -450,42 +449,42 @@ namespace VelsavikToolboxOnline
                         // confirms it. Limits and unit texts follow this flag from the next result
                         // on.
                         this.ViewInDosisMode = true;
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 116:
-                        ShowCount = 200;
+                        CommandStep = 200;
                         return;
 
                     case 120:
                         if (this.GSComm.GS_TypeNr < 4)
                         {
                             GSComm.SendCommand("SYS", false, false);
-                            ShowCount++;
+                            CommandStep++;
                         }
                         else
                         {
-                            ShowCount = 125;
+                            CommandStep = 125;
                         }
                         return;
                     case 121:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 122:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 123:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 124:
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 125:
                         GSComm.SendCommand("DL1", false, false);
                         this.ViewInDosisMode = false;
-                        ShowCount++;
+                        CommandStep++;
                         return;
                     case 126:
-                        ShowCount = 200;
+                        CommandStep = 200;
                         return;
 
                     case 200:
@@ -493,8 +492,7 @@ namespace VelsavikToolboxOnline
                         // display and the chart unchanged.
                         if (GSComm.IsOnlineResult)
                         {
-                            strAct = GSComm.GetResultOnlineText();
-                            this.UpdateOnlineValuesDisplay(strAct);
+                            this.UpdateOnlineValuesDisplay(GSComm.GetResultOnlineText());
                         }
                         return;
 
@@ -507,7 +505,7 @@ namespace VelsavikToolboxOnline
             }
         }
 
-        private void btnLangE_Click(object sender, EventArgs e)
+        private void mnuSpracheEN_Click(object sender, EventArgs e)
         {
             mnuSprache.Image = mnuSpracheEN.Image;
             LanguageMaster.CurrentLanguage = 0;
@@ -515,7 +513,7 @@ namespace VelsavikToolboxOnline
             this.RefreshLanguageTexts();
         }
 
-        private void btnLangGER_Click(object sender, EventArgs e)
+        private void mnuSpracheDE_Click(object sender, EventArgs e)
         {
             mnuSprache.Image = mnuSpracheDE.Image;
             LanguageMaster.CurrentLanguage = 1;
@@ -528,7 +526,7 @@ namespace VelsavikToolboxOnline
             try
             {
                 // Without /dbg both logging buttons are hidden and logging is forced off.
-                if (this.NewSaveRead == false)
+                if (this.NewSaveAllowed == false)
                 {
                     this.btnNewSave.Visible = false;
                     this.btnNewStop.Visible = false;
@@ -586,7 +584,7 @@ namespace VelsavikToolboxOnline
         {
             try
             {
-                if (this.NewSaveRead == false)
+                if (this.NewSaveAllowed == false)
                 {
                     this.btnNewSave.Visible = false;
                     this.btnNewStop.Visible = false;
@@ -622,7 +620,7 @@ namespace VelsavikToolboxOnline
                 // file.
                 m_LText[i] = LanguageMaster.GetText(100, StringResources.LookupString(35876) + i.ToString(StringResources.LookupString(35872)));
             }
-            grpResult.Text = m_LText[1];
+            lblState.Text = m_LText[1];
             //
             LangDataFileNameManual = LanguageMaster.GetText(0, StringResources.LookupString(35932));
             // The file names from the language file are relative to the program directory. An
@@ -663,7 +661,7 @@ namespace VelsavikToolboxOnline
             {
                 // Empty names and missing files both give "", so callers only test for empty.
                 if (String.IsNullOrEmpty(fileName)) { return ""; }
-                string path = this.strExePathOld + fileName;
+                string path = this.strExePath + fileName;
                 if (!System.IO.File.Exists(path)) { return ""; }
                 return path;
             }
@@ -915,28 +913,28 @@ namespace VelsavikToolboxOnline
             this.GraphResetting = true;
             if (this.ConfigData != null)
             {
-                this.SPGIncPerScan = this.ConfigData.CountInGraph;
+                this.GraphValueCount = this.ConfigData.CountInGraph;
                 // CountInGraph is clamped to 5 to 200 bars. For example, 300 gives 200 and 2 gives
                 // 5. Without a configuration the default is 10.
-                if (this.SPGIncPerScan < 5) { this.SPGIncPerScan = 5; }
-                if (this.SPGIncPerScan > 200) { this.SPGIncPerScan = 200; }
+                if (this.GraphValueCount < 5) { this.GraphValueCount = 5; }
+                if (this.GraphValueCount > 200) { this.GraphValueCount = 200; }
             }
             else
             {
-                this.SPGIncPerScan = 10;
+                this.GraphValueCount = 10;
             }
             // The three arrays are always replaced together and always have the same length. Each
             // index is one bar with its raw value, normalized value and colour.
-            this.dData = new double[this.SPGIncPerScan];
-            this.dRef = new double[this.SPGIncPerScan];
-            this.dColor = new Color[this.SPGIncPerScan];
-            for (int i = 0; i < this.SPGIncPerScan; i++)
+            this.dData = new double[this.GraphValueCount];
+            this.dDataNormalized = new double[this.GraphValueCount];
+            this.dColor = new Color[this.GraphValueCount];
+            for (int i = 0; i < this.GraphValueCount; i++)
             {
                 this.dData[i] = 0;
-                this.dRef[i] = 0;
+                this.dDataNormalized[i] = 0;
                 this.dColor[i] = Color.White;
             }
-            this.SPGCurrentPos = 0;
+            this.GraphCurrentPos = 0;
             this.GraphResetting = false;
         }
 
@@ -956,27 +954,27 @@ namespace VelsavikToolboxOnline
                 {
                     color = this.lblResultValues.ForeColor;
                 }
-                if (this.SPGCurrentPos < 0) { return false; }
+                if (this.GraphCurrentPos < 0) { return false; }
                 // The arrays fill from index 0 until they are full. After that each new value
                 // shifts all entries one place left, dropping the oldest, and goes into the last
                 // slot. Index 0 is therefore always the oldest value shown.
-                if (this.SPGCurrentPos < this.SPGIncPerScan)
+                if (this.GraphCurrentPos < this.GraphValueCount)
                 {
-                    this.dData[this.SPGCurrentPos] = value;
-                    this.dRef[this.SPGCurrentPos] = valueNormalized;
-                    this.dColor[this.SPGCurrentPos] = color;
-                    this.SPGCurrentPos++;
+                    this.dData[this.GraphCurrentPos] = value;
+                    this.dDataNormalized[this.GraphCurrentPos] = valueNormalized;
+                    this.dColor[this.GraphCurrentPos] = color;
+                    this.GraphCurrentPos++;
                     return true;
                 }
-                for (int i = 1; i < this.SPGIncPerScan; i++)
+                for (int i = 1; i < this.GraphValueCount; i++)
                 {
                     this.dData[i - 1] = this.dData[i];
-                    this.dRef[i - 1] = this.dRef[i];
+                    this.dDataNormalized[i - 1] = this.dDataNormalized[i];
                     this.dColor[i - 1] = this.dColor[i];
                 }
-                this.dData[this.SPGIncPerScan - 1] = value;
-                this.dRef[this.SPGIncPerScan - 1] = valueNormalized;
-                this.dColor[this.SPGIncPerScan - 1] = color;
+                this.dData[this.GraphValueCount - 1] = value;
+                this.dDataNormalized[this.GraphValueCount - 1] = valueNormalized;
+                this.dColor[this.GraphValueCount - 1] = color;
                 return true;
             }
             catch (Exception ex)
@@ -1006,9 +1004,9 @@ namespace VelsavikToolboxOnline
                 this.chart1.Series[0].IsVisibleInLegend = false;
                 this.chart1.Series[0].Color = Color.GreenYellow;
                 this.chart1.Series[0][StringResources.LookupString(36200)] = StringResources.LookupString(35480);
-                // All SPGIncPerScan slots are drawn. Slots not filled yet show as zero-height
+                // All GraphValueCount slots are drawn. Slots not filled yet show as zero-height
                 // white bars, so the x axis width stays the same from the first value on.
-                for (int i = 0; i < this.SPGIncPerScan; i++)
+                for (int i = 0; i < this.GraphValueCount; i++)
                 {
                     DataPoint point = new DataPoint((double)i, this.dData[i]);
                     point.Color = this.dColor[i];

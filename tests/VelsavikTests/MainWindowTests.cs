@@ -52,7 +52,7 @@ namespace VelsavikTests
             Assert.NotEqual(-1, frm.LanguageMaster.CurrentLanguage);
             Assert.True(File.Exists(frm.ConfigDataFile));
             Assert.NotNull(clsConfigData.LoadDataFile(frm.ConfigDataFile));
-            Assert.Equal(NotDetectedText(frm), ((Label)Get(frm, "grpResult")).Text);
+            Assert.Equal(NotDetectedText(frm), ((Label)Get(frm, "lblState")).Text);
             Timer tim = (Timer)Get(frm, "timCheckCommunicator");
             Assert.True(tim.Enabled);
             Assert.Equal(600, tim.Interval);
@@ -131,12 +131,12 @@ namespace VelsavikTests
             {
                 frm = OpenMainWindow();
                 Assert.True(dev.WaitFor("received DO1", 10000));
-                Set(frm, "NewSaveRead", true);
+                Set(frm, "NewSaveAllowed", true);
                 Set(frm, "NewSaveWrite", true);
             }
             Assert.True(PumpUntil(() => Get(frm, "GSComm") == null, 5000));
-            Assert.Equal(NotDetectedText(frm), ((Label)Get(frm, "grpResult")).Text);
-            Assert.True(((Label)Get(frm, "grpResult")).Visible);
+            Assert.Equal(NotDetectedText(frm), ((Label)Get(frm, "lblState")).Text);
+            Assert.True(((Label)Get(frm, "lblState")).Visible);
             Assert.False((bool)Get(frm, "NewSaveWrite"));
         }
 
@@ -160,7 +160,7 @@ namespace VelsavikTests
         public void SettingsDialogAppliesNewLimitsAndChartCount()
         {
             VelsavikToolboxOnlineFrm frm = OpenMainWindow();
-            TestHelpers.WithDialogs(() => Call(frm, "MesseinstellungenToolStripMenuItem_Click", null, EventArgs.Empty), tmpForm =>
+            TestHelpers.WithDialogs(() => Call(frm, "btnConfig_Click", null, EventArgs.Empty), tmpForm =>
             {
                 if (!(tmpForm is VelsavikSettingsFrm)) return false;
                 ((NumericUpDown)Get(tmpForm, "NumDoserateL1")).Value = 3.5m;
