@@ -26,13 +26,13 @@ namespace VelsavikToolboxOnline
         /// bFormResult tells the caller whether Apply succeeded. It stays false when the dialog is
         /// closed any other way.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.bFormResult = false;
             this.Close();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             // Both rules are strict: equal L1 and L2 values are rejected. The dose-rate pair is
             // checked first, so when both pairs are wrong only the dose-rate message appears and
@@ -60,8 +60,8 @@ namespace VelsavikToolboxOnline
             // The first argument to GetText selects a text group. Button texts come from group 0
             // and the dialog texts from group 20.
             this.Text = LM.GetText(20, "INF_INTERFACE_SETTINGS");
-            this.button2.Text = LM.GetText(0, "BTN_OK");
-            this.button1.Text = LM.GetText(0, "BTN_CANCEL");
+            this.btnOK.Text = LM.GetText(0, "BTN_OK");
+            this.btnCancel.Text = LM.GetText(0, "BTN_CANCEL");
             this.label1.Text = LM.GetText(20, "INF_SITE");
             this.label2.Text = LM.GetText(20, "INF_GENERAL");
             this.label3.Text = LM.GetText(20, "INF_DOSE");
@@ -69,7 +69,7 @@ namespace VelsavikToolboxOnline
             this.label16.Text = LM.GetText(20, StringResources.LookupString(34119));
             this.label10.Text = LM.GetText(20, "INF_FIELD_COLOR");
             this.label9.Text = LM.GetText(20, "INF_TEXTCOLOR");
-            // The validation messages are replaced here too, so button2_Click shows them in the
+            // The validation messages are replaced here too, so btnOK_Click shows them in the
             // selected language and not the German defaults.
             this.STR_INFO_NC_Smaller_C = LM.GetText(20, "INF_NC_SMALLER_C");
             this.STR_INFO_NCDR_Smaller_CDR = LM.GetText(20, "INF_NCDR_SMALLER_CDR");
@@ -82,30 +82,30 @@ namespace VelsavikToolboxOnline
             // all thresholds and 200 for the chart count.
             if (this.UsedConfigData == null)
                 return;
-            // label4 mirrors NumDoserateL1 and is also refreshed by its ValueChanged handler. It
-            // is set here as well because no event fires when the assigned value equals the
-            // current one, for example a stored 20.0.
-            this.label4.Text = this.UsedConfigData.DoserateL1.ToString("0.0");
+            // lblDoserateL1 mirrors NumDoserateL1 and is also refreshed by its ValueChanged
+            // handler. It is set here as well because no event fires when the assigned value
+            // equals the current one, for example a stored 20.0.
+            this.lblDoserateL1.Text = this.UsedConfigData.DoserateL1.ToString("0.0");
             // Assigning NumericUpDown.Value throws ArgumentOutOfRangeException when the stored
             // value lies outside the control's Minimum/Maximum. For numCountInGraph that range is
             // 5 to 200, so a stored CountInGraph of 0 or 500 fails here.
             this.NumDoserateL1.Value = (Decimal) this.UsedConfigData.DoserateL1;
             this.NumDoserateL2.Value = (Decimal) this.UsedConfigData.DoserateL2;
             this.numCountInGraph.Value = (Decimal) this.UsedConfigData.CountInGraph;
-            // Same as label4: label5 mirrors NumDoseL1 and needs a direct update when the value
-            // does not change.
-            this.label5.Text = this.UsedConfigData.DoseL1.ToString("0.0");
+            // Same as lblDoserateL1: lblDoseL1 mirrors NumDoseL1 and needs a direct update when
+            // the value does not change.
+            this.lblDoseL1.Text = this.UsedConfigData.DoseL1.ToString("0.0");
             this.NumDoseL1.Value = (Decimal) this.UsedConfigData.DoseL1;
             this.NumDoseL2.Value = (Decimal) this.UsedConfigData.DoseL2;
             // The six swatch labels hold the chosen colours in their BackColor. Dialog2CfgData
             // reads them back from there, so this mapping and that one must stay in the same
             // order.
-            this.label13.BackColor = this.UsedConfigData.clForeColorL1;
-            this.label14.BackColor = this.UsedConfigData.clBackColorL1;
-            this.label15.BackColor = this.UsedConfigData.clForeColorL2;
-            this.label17.BackColor = this.UsedConfigData.clBackColorL2;
-            this.label18.BackColor = this.UsedConfigData.clForeColorL3;
-            this.label19.BackColor = this.UsedConfigData.clBackColorL3;
+            this.lblForeColorL1.BackColor = this.UsedConfigData.clForeColorL1;
+            this.lblBackColorL1.BackColor = this.UsedConfigData.clBackColorL1;
+            this.lblForeColorL2.BackColor = this.UsedConfigData.clForeColorL2;
+            this.lblBackColorL2.BackColor = this.UsedConfigData.clBackColorL2;
+            this.lblForeColorL3.BackColor = this.UsedConfigData.clForeColorL3;
+            this.lblBackColorL3.BackColor = this.UsedConfigData.clBackColorL3;
         }
 
         public void Dialog2CfgData()
@@ -121,25 +121,25 @@ namespace VelsavikToolboxOnline
             this.UsedConfigData.CountInGraph = (int) this.numCountInGraph.Value;
             this.UsedConfigData.DoseL1 = (double) this.NumDoseL1.Value;
             this.UsedConfigData.DoseL2 = (double) this.NumDoseL2.Value;
-            this.UsedConfigData.clForeColorL1 = this.label13.BackColor;
-            this.UsedConfigData.clBackColorL1 = this.label14.BackColor;
-            this.UsedConfigData.clForeColorL2 = this.label15.BackColor;
-            this.UsedConfigData.clBackColorL2 = this.label17.BackColor;
-            this.UsedConfigData.clForeColorL3 = this.label18.BackColor;
-            this.UsedConfigData.clBackColorL3 = this.label19.BackColor;
+            this.UsedConfigData.clForeColorL1 = this.lblForeColorL1.BackColor;
+            this.UsedConfigData.clBackColorL1 = this.lblBackColorL1.BackColor;
+            this.UsedConfigData.clForeColorL2 = this.lblForeColorL2.BackColor;
+            this.UsedConfigData.clBackColorL2 = this.lblBackColorL2.BackColor;
+            this.UsedConfigData.clForeColorL3 = this.lblForeColorL3.BackColor;
+            this.UsedConfigData.clBackColorL3 = this.lblBackColorL3.BackColor;
         }
 
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e)
+        private void NumDoserateL1_ValueChanged(object sender, EventArgs e)
         {
-            this.label4.Text = this.NumDoserateL1.Value.ToString("0.0");
+            this.lblDoserateL1.Text = this.NumDoserateL1.Value.ToString("0.0");
         }
 
-        private void numericUpDown2_ValueChanged(object sender, EventArgs e)
+        private void NumDoseL1_ValueChanged(object sender, EventArgs e)
         {
-            this.label5.Text = this.NumDoseL1.Value.ToString("0.0");
+            this.lblDoseL1.Text = this.NumDoseL1.Value.ToString("0.0");
         }
 
-        private void label13_Click(object sender, EventArgs e)
+        private void lblForeColorL1_Click(object sender, EventArgs e)
         {
             // The picker is limited to the basic solid colours and cannot be expanded to custom
             // colours. This setup is repeated in every swatch handler, so a change here must be
@@ -148,71 +148,71 @@ namespace VelsavikToolboxOnline
             this.colorDialog1.SolidColorOnly = true;
             this.colorDialog1.FullOpen = false;
             this.colorDialog1.AnyColor = false;
-            this.colorDialog1.Color = this.label13.BackColor;
+            this.colorDialog1.Color = this.lblForeColorL1.BackColor;
             // When the dialog is cancelled, the swatch keeps its old colour.
             if (this.colorDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            this.label13.BackColor = this.colorDialog1.Color;
+            this.lblForeColorL1.BackColor = this.colorDialog1.Color;
         }
 
-        private void label14_Click(object sender, EventArgs e)
+        private void lblBackColorL1_Click(object sender, EventArgs e)
         {
             this.colorDialog1.AllowFullOpen = false;
             this.colorDialog1.SolidColorOnly = true;
             this.colorDialog1.FullOpen = false;
             this.colorDialog1.AnyColor = false;
-            this.colorDialog1.Color = this.label14.BackColor;
+            this.colorDialog1.Color = this.lblBackColorL1.BackColor;
             if (this.colorDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            this.label14.BackColor = this.colorDialog1.Color;
+            this.lblBackColorL1.BackColor = this.colorDialog1.Color;
         }
 
-        private void label15_Click(object sender, EventArgs e)
+        private void lblForeColorL2_Click(object sender, EventArgs e)
         {
             this.colorDialog1.AllowFullOpen = false;
             this.colorDialog1.SolidColorOnly = true;
             this.colorDialog1.FullOpen = false;
             this.colorDialog1.AnyColor = false;
-            this.colorDialog1.Color = this.label15.BackColor;
+            this.colorDialog1.Color = this.lblForeColorL2.BackColor;
             if (this.colorDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            this.label15.BackColor = this.colorDialog1.Color;
+            this.lblForeColorL2.BackColor = this.colorDialog1.Color;
         }
 
-        private void label17_Click(object sender, EventArgs e)
+        private void lblBackColorL2_Click(object sender, EventArgs e)
         {
             this.colorDialog1.AllowFullOpen = false;
             this.colorDialog1.SolidColorOnly = true;
             this.colorDialog1.FullOpen = false;
             this.colorDialog1.AnyColor = false;
-            this.colorDialog1.Color = this.label17.BackColor;
+            this.colorDialog1.Color = this.lblBackColorL2.BackColor;
             if (this.colorDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            this.label17.BackColor = this.colorDialog1.Color;
+            this.lblBackColorL2.BackColor = this.colorDialog1.Color;
         }
 
-        private void label18_Click(object sender, EventArgs e)
+        private void lblForeColorL3_Click(object sender, EventArgs e)
         {
             this.colorDialog1.AllowFullOpen = false;
             this.colorDialog1.SolidColorOnly = true;
             this.colorDialog1.FullOpen = false;
             this.colorDialog1.AnyColor = false;
-            this.colorDialog1.Color = this.label18.BackColor;
+            this.colorDialog1.Color = this.lblForeColorL3.BackColor;
             if (this.colorDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            this.label18.BackColor = this.colorDialog1.Color;
+            this.lblForeColorL3.BackColor = this.colorDialog1.Color;
         }
 
-        private void label19_Click(object sender, EventArgs e)
+        private void lblBackColorL3_Click(object sender, EventArgs e)
         {
             this.colorDialog1.AllowFullOpen = false;
             this.colorDialog1.SolidColorOnly = true;
             this.colorDialog1.FullOpen = false;
             this.colorDialog1.AnyColor = false;
-            this.colorDialog1.Color = this.label19.BackColor;
+            this.colorDialog1.Color = this.lblBackColorL3.BackColor;
             if (this.colorDialog1.ShowDialog() != DialogResult.OK)
                 return;
-            this.label19.BackColor = this.colorDialog1.Color;
+            this.lblBackColorL3.BackColor = this.colorDialog1.Color;
         }
     }
 }

@@ -165,7 +165,7 @@ namespace VelsavikTests
                 if (!(tmpForm is VelsavikSettingsFrm)) return false;
                 ((NumericUpDown)Get(tmpForm, "NumDoserateL1")).Value = 3.5m;
                 ((NumericUpDown)Get(tmpForm, "numCountInGraph")).Value = 20;
-                ((Button)Get(tmpForm, "button2")).PerformClick();
+                ((Button)Get(tmpForm, "btnOK")).PerformClick();
                 return true;
             });
             clsConfigData tmpSaved = clsConfigData.LoadDataFile(frm.ConfigDataFile);
@@ -182,10 +182,10 @@ namespace VelsavikTests
             dlg.UsedConfigData = tmpConfig;
             dlg.CfgData2Dialog();
             ((NumericUpDown)Get(dlg, "NumDoseL1")).Value = 20;
-            var tmpMessages = TestHelpers.WithDialogs(() => Call(dlg, "button2_Click", null, EventArgs.Empty), f => false);
+            var tmpMessages = TestHelpers.WithDialogs(() => Call(dlg, "btnOK_Click", null, EventArgs.Empty), f => false);
             Assert.Equal(new[] { (string)Get(dlg, "STR_INFO_NCDR_Smaller_CDR") }, tmpMessages);
             ((NumericUpDown)Get(dlg, "NumDoserateL1")).Value = 11.8m;
-            tmpMessages = TestHelpers.WithDialogs(() => Call(dlg, "button2_Click", null, EventArgs.Empty), f => false);
+            tmpMessages = TestHelpers.WithDialogs(() => Call(dlg, "btnOK_Click", null, EventArgs.Empty), f => false);
             Assert.Equal(new[] { (string)Get(dlg, "STR_INFO_NC_Smaller_C") }, tmpMessages);
             Assert.False(dlg.bFormResult);
             Assert.Equal(10, tmpConfig.DoseL1);
