@@ -178,7 +178,7 @@ namespace VelvaVo
                                             // preferred, and the newer one fills in only when the
                                             // older one found nothing.
                                             nRes = GetUsbDriverInfo(container, out sTmp1, out sTmp2);
-                                            nRes2 = GetUsbDriverInfo_new(container, out sTmp12, out sTmp22);
+                                            nRes2 = GetSignedDriverInfo(container, out sTmp12, out sTmp22);
 
                                             if (nRes > 0)
                                             {
@@ -245,14 +245,14 @@ namespace VelvaVo
             {
                 ResultItem.UsbDriverManufacturer = "???";
 
-                string sSelectedDeviceType = GetManagementObjectProperty(container, "DeviceID");
+                string sSelectedDeviceId = GetManagementObjectProperty(container, "DeviceID");
                 string sSelectedPnPDeviceId = GetManagementObjectProperty(container, "PNPDeviceID");
                 string sDriverManufacturer = "";
                 string sDriverVersion = "";
 
                 sResult += "Win32_SerialPort\r\n";
                 sResult = sResult + "Device Type: " + GetManagementObjectProperty(container, "DeviceType") + "\r\n";
-                sResult = sResult + "DeviceID: " + sSelectedDeviceType + "\r\n";
+                sResult = sResult + "DeviceID: " + sSelectedDeviceId + "\r\n";
                 sResult = sResult + "Caption: " + GetManagementObjectProperty(container, "Caption") + "\r\n";
                 sResult = sResult + "Description: " + GetManagementObjectProperty(container, "Description") + "\r\n";
                 sResult = sResult + "PNPDeviceID: " + sSelectedPnPDeviceId + "\r\n";
@@ -304,7 +304,7 @@ namespace VelvaVo
                 return sResult;
             }
         }
-        private int GetUsbDriverInfo_new(ManagementObject container, out string sVersion, out string sManufact)
+        private int GetSignedDriverInfo(ManagementObject container, out string sVersion, out string sManufact)
         {
             sVersion = "";
             sManufact = "";
@@ -723,8 +723,7 @@ namespace VelvaVo
                     frm.Init(StartupDirectory);
                     frm.ShowDialog();
 
-                    var scd = GetScanResultItem(0);
-                    RefreshDriverVersionInfo(scd);
+                    RefreshDriverVersionInfo(GetScanResultItem(0));
                     if (frm.bReturnVal)
                     {
                         return true;
