@@ -16,7 +16,7 @@ namespace VelsavikToolboxOnline
         /// A single-element array reused for String.Split. It is refilled with Separator before
         /// every split, so a change to Separator takes effect at the next split.
         /// </summary>
-        private string[] gTextSignArr = new string[1] { "\"" };
+        private string[] gSeparatorArr = new string[1] { "\"" };
         private string tmpFName = "";
         private int tmpNumRows = 0;
         private int tmpNumCols = 0;
@@ -70,8 +70,8 @@ namespace VelsavikToolboxOnline
 
 
                 string tmpLine = tmpLines[0];
-                gTextSignArr[0] = this.Separator;
-                tmpCols = tmpLine.Split(gTextSignArr, StringSplitOptions.None);
+                gSeparatorArr[0] = this.Separator;
+                tmpCols = tmpLine.Split(gSeparatorArr, StringSplitOptions.None);
                 if (tmpCols.Length == 0) return false;
                 tmpNumCols = tmpCols.Length;
 
@@ -126,8 +126,8 @@ namespace VelsavikToolboxOnline
 
                     string tmpLine = tmpLines[getRow];
 
-                    gTextSignArr[0] = this.Separator;
-                    tmpCols = tmpLine.Split(gTextSignArr, StringSplitOptions.None);
+                    gSeparatorArr[0] = this.Separator;
+                    tmpCols = tmpLine.Split(gSeparatorArr, StringSplitOptions.None);
 
                     if (tmpCols.Length == 0) return false;
 

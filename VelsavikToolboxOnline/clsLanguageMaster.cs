@@ -99,44 +99,44 @@ namespace VelsavikToolboxOnline
                 if (!tmpCSV.GetCell(0, 0, out tmpTXT_Index)) return false;
                 if (!tmpCSV.GetCell(0, 1, out tmpTXT_Key)) return false;
 
-                string tmpTXT_MasterVersion;
+                string tmpTXT_Language;
                 string tmpTXT_Image;
 
                 // A language is added only when both its name and its flag cell are non-empty. Its
                 // index counts the languages added so far, while texts are read by column, so the
                 // columns must be filled left to right.
-                tmpCSV.GetCell(0, 2, out tmpTXT_MasterVersion);
+                tmpCSV.GetCell(0, 2, out tmpTXT_Language);
                 tmpCSV.GetCell(1, 2, out tmpTXT_Image);
 
-                if (!string.IsNullOrEmpty(tmpTXT_MasterVersion) && !string.IsNullOrEmpty(tmpTXT_Image))
+                if (!string.IsNullOrEmpty(tmpTXT_Language) && !string.IsNullOrEmpty(tmpTXT_Image))
                 {
                     // Languages and Groups are not cleared by this method, so a second load
                     // appends to them.
-                    AddLanguage(tmpTXT_MasterVersion, tmpTXT_Image);
+                    AddLanguage(tmpTXT_Language, tmpTXT_Image);
                 }
 
-                tmpCSV.GetCell(0, 3, out tmpTXT_MasterVersion);
+                tmpCSV.GetCell(0, 3, out tmpTXT_Language);
                 tmpCSV.GetCell(1, 3, out tmpTXT_Image);
                 
-                if (!string.IsNullOrEmpty(tmpTXT_MasterVersion) && !string.IsNullOrEmpty(tmpTXT_Image))
+                if (!string.IsNullOrEmpty(tmpTXT_Language) && !string.IsNullOrEmpty(tmpTXT_Image))
                 {
-                    AddLanguage(tmpTXT_MasterVersion, tmpTXT_Image);
+                    AddLanguage(tmpTXT_Language, tmpTXT_Image);
                 }
 
-                tmpCSV.GetCell(0, 4, out tmpTXT_MasterVersion);
+                tmpCSV.GetCell(0, 4, out tmpTXT_Language);
                 tmpCSV.GetCell(1, 4, out tmpTXT_Image);
 
-                if (!string.IsNullOrEmpty(tmpTXT_MasterVersion) && !string.IsNullOrEmpty(tmpTXT_Image))
+                if (!string.IsNullOrEmpty(tmpTXT_Language) && !string.IsNullOrEmpty(tmpTXT_Image))
                 {
-                    AddLanguage(tmpTXT_MasterVersion, tmpTXT_Image);
+                    AddLanguage(tmpTXT_Language, tmpTXT_Image);
                 }
 
-                tmpCSV.GetCell(0, 5, out tmpTXT_MasterVersion);
+                tmpCSV.GetCell(0, 5, out tmpTXT_Language);
                 tmpCSV.GetCell(1, 5, out tmpTXT_Image);
 
-                if (!string.IsNullOrEmpty(tmpTXT_MasterVersion) && !string.IsNullOrEmpty(tmpTXT_Image))
+                if (!string.IsNullOrEmpty(tmpTXT_Language) && !string.IsNullOrEmpty(tmpTXT_Image))
                 {
-                    AddLanguage(tmpTXT_MasterVersion, tmpTXT_Image);
+                    AddLanguage(tmpTXT_Language, tmpTXT_Image);
                 }
 
                 if (Languages.Count == 0) return false;

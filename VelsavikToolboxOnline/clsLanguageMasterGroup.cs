@@ -20,7 +20,7 @@ namespace VelsavikToolboxOnline
             tmp.GroupNumber = this.GroupNumber;
             tmp.Key = tmpKey;
 
-            tmp.Text1 = tmpText1; ;
+            tmp.Text1 = tmpText1;
             tmp.Text2 = tmpText2;
             tmp.Text3 = tmpText3;
             tmp.Text4 = tmpText4;
