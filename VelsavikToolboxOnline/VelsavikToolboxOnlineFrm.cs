@@ -130,7 +130,7 @@ namespace VelsavikToolboxOnline
             //
             this.UsesDecimalComma = false;
             // This checks whether the user culture writes 0.1 with a comma as decimal separator.
-            double v = (double)0.1;
+            double v = 0.1;
             if (v.ToString("F1").Contains(","))
             {
                 this.UsesDecimalComma = true;
@@ -138,7 +138,7 @@ namespace VelsavikToolboxOnline
             //
             this.LoadUserConfig();
             // ShowDose above 0 selects dose rate, and 0 selects dose.
-            if (this.ConfigData.ShowDose > (byte)0)
+            if (this.ConfigData.ShowDose > 0)
             {
                 this.rbtnVorgabeDosis.Checked = false;
                 this.rbtnVorgabeDosisLeistung.Checked = true;
@@ -192,8 +192,8 @@ namespace VelsavikToolboxOnline
             {
                 // The radio button is stored back into ShowDose in the same form that Load reads:
                 // 0 for dose and 1 for dose rate.
-                if (rbtnVorgabeDosis.Checked) { ConfigData.ShowDose = (byte)0; }
-                else { ConfigData.ShowDose = (byte)1; }
+                if (rbtnVorgabeDosis.Checked) { ConfigData.ShowDose = 0; }
+                else { ConfigData.ShowDose = 1; }
                 this.SaveUserConfig();
             }
 
@@ -302,10 +302,9 @@ namespace VelsavikToolboxOnline
             try
             {
                 myGSCommLib.ScanComPorts(false);
-                int len = myGSCommLib.ScanResultCount;
                 // No device found: close any open channel, return to the "not detected" text, and
                 // allow the driver check to run again on the next connection.
-                if (len <= 0)
+                if (myGSCommLib.ScanResultCount <= 0)
                 {
                     this.lblResultValues.Visible = false;
                     this.chart1.Visible = this.lblResultValues.Visible;
@@ -1008,7 +1007,7 @@ namespace VelsavikToolboxOnline
                 // white bars, so the x axis width stays the same from the first value on.
                 for (int i = 0; i < this.GraphValueCount; i++)
                 {
-                    DataPoint point = new DataPoint((double)i, this.dData[i]);
+                    DataPoint point = new DataPoint(i, this.dData[i]);
                     point.Color = this.dColor[i];
                     this.chart1.Series[0].Points.Add(point);
                 }
