@@ -23,10 +23,8 @@ namespace Toolbox4Remover
         private bool bLanguageIsEnglish = true;
         private bool bIsParentInstaller = false;
         private Process myDeinstallerProcess = null;
-        private string sFoundInstaller = "";
-        private string sDeInst = "";
-        private string sTmpName = "";
-        private string sTmpVersion = "";
+        private string sInstallerName = "";
+        private string sUninstallString = "";
         //----------------------------------------------------
         //----------------------------------------------------
         private void ToolBox4RemoverFrm_Load(object sender, System.EventArgs e)
@@ -56,16 +54,12 @@ namespace Toolbox4Remover
                     Refresh();
                     txtMsg.Refresh();
                     //------------------------
-                    sDeInst = "";
-                    sTmpName = "";
-                    sTmpVersion = "";
+                    sUninstallString = "";
                     bIsParentInstaller = false;
                     myDeinstallerProcess = null;
-                    sFoundInstaller = "msiexec";
-                    sTmpName = "VelsaVik Toolbox";
-                    sTmpVersion = "4.";
-                    sDeInst = GetDeintString(sTmpName, sTmpVersion);
-                    if (String.IsNullOrEmpty(sDeInst))
+                    sInstallerName = "msiexec";
+                    sUninstallString = GetUninstallString("VelsaVik Toolbox", "4.");
+                    if (String.IsNullOrEmpty(sUninstallString))
                     {
                         // Nothing to remove, so the helper closes without showing anything.
                         Close();
@@ -82,7 +76,7 @@ namespace Toolbox4Remover
                     txtMsg.Refresh();
                     // A single msiexec process counts as idle. A second one is taken to be a
                     // running setup, so removal waits until it is gone.
-                    if (Process.GetProcessesByName(sFoundInstaller).Length > 1)
+                    if (Process.GetProcessesByName(sInstallerName).Length > 1)
                     {
                         bIsParentInstaller = true;
                     }
@@ -141,7 +135,7 @@ namespace Toolbox4Remover
             }
         }
         //----------------------------------------------------
-        public string GetDeintString(string tmpName, string tmpStartVersion)
+        public string GetUninstallString(string tmpName, string tmpStartVersion)
         {
             string result = "";
             try
@@ -212,7 +206,7 @@ namespace Toolbox4Remover
                 if (bIsParentInstaller)
                 {
                     // wait till parent installer disappears
-                    if (Process.GetProcessesByName(sFoundInstaller).Length < 2)
+                    if (Process.GetProcessesByName(sInstallerName).Length < 2)
                     {
                         bIsParentInstaller = false;
                     }
@@ -226,8 +220,8 @@ namespace Toolbox4Remover
                         // on is the braced code. The result is "/x{product-code} /passive". A
                         // string shorter than 14 characters throws here, the empty catch swallows
                         // it, and the next tick tries again.
-                        string tmpCmd = sDeInst.Substring(0, 11);
-                        string tmpPara = "/x" + sDeInst.Substring(14) + " /passive";
+                        string tmpCmd = sUninstallString.Substring(0, 11);
+                        string tmpPara = "/x" + sUninstallString.Substring(14) + " /passive";
                         myDeinstallerProcess = Process.Start(tmpCmd, tmpPara);
                         // Process.Start can return null when no new process was started. In that
                         // case the helper just closes.

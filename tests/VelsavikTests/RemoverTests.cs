@@ -24,7 +24,7 @@ namespace VelsavikTests
         public void WithoutAnOldToolboxItClosesAtOnce()
         {
             ToolBox4RemoverFrm frm = StartRemover();
-            Assert.Equal("", frm.GetDeintString("VelsaVik Toolbox", "4."));
+            Assert.Equal("", frm.GetUninstallString("VelsaVik Toolbox", "4."));
             Assert.True(PumpUntil(() => frm.IsDisposed, 2000));
         }
 
@@ -41,8 +41,8 @@ namespace VelsavikTests
                 tmpKey.Flush();
             }
             ToolBox4RemoverFrm frm = new ToolBox4RemoverFrm();
-            Assert.Equal("MsiExec.exe /I" + sCode, frm.GetDeintString("velsavik toolbox", "4."));
-            Assert.Equal("", frm.GetDeintString("VelsaVik Toolbox", "40."));
+            Assert.Equal("MsiExec.exe /I" + sCode, frm.GetUninstallString("velsavik toolbox", "4."));
+            Assert.Equal("", frm.GetUninstallString("VelsaVik Toolbox", "40."));
             frm.Dispose();
 
             frm = StartRemover();
